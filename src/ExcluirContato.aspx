@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ExcluirContato.aspx.cs" Inherits="Site.ExcluirContato" %>

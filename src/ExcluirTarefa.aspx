@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ExcluirTarefa.aspx.cs" Inherits="Site.ExcluirTarefa" %>
