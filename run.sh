@@ -61,6 +61,11 @@ CONF
 }
 
 case "${1:-}" in
+    test)
+        database; site
+        AGENDA_URL=http://127.0.0.1:8080/ dotnet test tests/Tests.csproj ;;
+    examples)
+        dotnet run --project src/Pages/Site.Pages.csproj --urls http://127.0.0.1:5000 ;;
     site)
         database; site
         echo "Agenda at http://127.0.0.1:8080/Default.aspx (Ctrl+C stops it)"
