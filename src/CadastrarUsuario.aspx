@@ -2,6 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">
+    <meta charset="utf-8" />
     <title>Agenda - Cadastro</title>
 </head>
 <body>
