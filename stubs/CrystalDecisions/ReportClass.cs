@@ -44,14 +44,14 @@ namespace CrystalDecisions.CrystalReports.Engine
             texto.Append(" ET");
 
             Encoding latin1 = Encoding.GetEncoding("ISO-8859-1");
-            byte[] conteudo = latin1.GetBytes(texto.ToString());
+            string conteudo = texto.ToString();
             string[] objetos =
             {
                 "<< /Type /Catalog /Pages 2 0 R >>",
                 "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
                 "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 " + altura + "] /Resources << /Font << /F1 4 0 R >> >> /Contents 5 0 R >>",
                 "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>",
-                "<< /Length " + conteudo.Length + " >>\nstream\n" + latin1.GetString(conteudo) + "\nendstream"
+                "<< /Length " + latin1.GetByteCount(conteudo) + " >>\nstream\n" + conteudo + "\nendstream"
             };
 
             MemoryStream saida = new MemoryStream();
