@@ -58,7 +58,7 @@ namespace Site
                 List<Contato> contatos = new List<Contato>();
 
 
-                contatos = ctDAL.BuscaAvancada(nome, email, telefone, categoria, cidade, estado);
+                contatos = ctDAL.BuscaAvancada(nome, email, telefone, categoria, cidade, estado, user.IdUsuario);
 
                 gridContatos.DataSource = contatos;
                 gridContatos.DataBind();
@@ -77,20 +77,21 @@ namespace Site
             try
             {
                 Usuario user = (Usuario)Session["usuario"];
-                RelatorioContato rel = new RelatorioContato();
-                ContatoBLL contBLL = new ContatoBLL();
+                using (RelatorioContato rel = new RelatorioContato())
+                {
+                    ContatoBLL contBLL = new ContatoBLL();
 
 
-                rel.SetDataSource(contBLL.relatorio(user.IdUsuario));
+                    rel.SetDataSource(contBLL.relatorio(user.IdUsuario));
 
-                rel.ExportToHttpResponse(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, Response, true, "relatorio");
+                    rel.ExportToHttpResponse(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, Response, true, "relatorio");
+                }
 
             }
 
-            catch
+            catch (Exception ex)
             {
-
-                  
+                lblMensagem.Text = "<div class='alert alert-danger'>" + ex.Message + "</div>";
             }
         }
     }

@@ -47,12 +47,16 @@ namespace Site
                 List<Tarefa> tarefa = new List<Tarefa>();
 
 
-                tarefa = ctDAL.BuscaAvancada(titulo, descricao, dtini, dtfim, prioridade);
+                tarefa = ctDAL.BuscaAvancada(titulo, descricao, dtini, dtfim, prioridade, user.IdUsuario);
 
                 gridContatos.DataSource = tarefa;
                 gridContatos.DataBind();
 
 
+            }
+            catch (FormatException)
+            {
+                lblMensagem.Text = "<div class='alert alert-danger'> Escolha uma data válida </div>";
             }
             catch (Exception)
             {
@@ -67,18 +71,19 @@ namespace Site
             try
             {
                 Usuario user = (Usuario)Session["usuario"];
-                RelatorioTarefa rel = new RelatorioTarefa();
-                TarefaBLL tarBLL = new TarefaBLL();
+                using (RelatorioTarefa rel = new RelatorioTarefa())
+                {
+                    TarefaBLL tarBLL = new TarefaBLL();
 
 
-                rel.SetDataSource(tarBLL.relatorio(user.IdUsuario));
+                    rel.SetDataSource(tarBLL.relatorio(user.IdUsuario));
 
-                rel.ExportToHttpResponse(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, Response, true, "relatorio");
+                    rel.ExportToHttpResponse(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, Response, true, "relatorio");
+                }
             }
-            catch
+            catch (Exception ex)
             {
-
-
+                lblMensagem.Text = "<div class='alert alert-danger'>" + ex.Message + "</div>";
             }
         }
     }

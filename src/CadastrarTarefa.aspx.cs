@@ -22,7 +22,7 @@ namespace Site
         protected void CadTarefa(object sender, EventArgs e)
         {
 
-            DateTime domPbr = Convert.ToDateTime(txtData.Text + " " + txtHora.Text);
+            DateTime.TryParse(txtData.Text + " " + txtHora.Text, out DateTime domPbr);
 
             if (domPbr > DateTimeOffset.Now)
             {

@@ -93,7 +93,7 @@ namespace Site
 
                     if (Convert.ToInt32(idEnd.Value) == 0)
                     {
-                        contDAL.CadastrarEndereco(endereco, cont.IdContato);
+                        idEnd.Value = Convert.ToString(contDAL.CadastrarEndereco(endereco, cont.IdContato));
                     }
                 }
 
@@ -113,19 +113,21 @@ namespace Site
             try
             {
                 Usuario user = (Usuario)Session["usuario"];
-                RelatorioContato rel = new RelatorioContato();
-                ContatoBLL contBLL = new ContatoBLL();
+                using (RelatorioContato rel = new RelatorioContato())
+                {
+                    ContatoBLL contBLL = new ContatoBLL();
 
 
-                rel.SetDataSource(contBLL.relatorio(user.IdUsuario));
+                    rel.SetDataSource(contBLL.relatorio(user.IdUsuario));
 
-                rel.ExportToHttpResponse(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, Response, true, "relatorio");
+                    rel.ExportToHttpResponse(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, Response, true, "relatorio");
+                }
 
             }
             
-            catch
+            catch (Exception ex)
             {
-                 
+                lblMensagem.Text = "<div class='alert alert-danger'>" + ex.Message + "</div>";
             }
         }
 

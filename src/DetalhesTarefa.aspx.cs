@@ -20,7 +20,7 @@ namespace Site
 
                 if (id > 0)
                 {
-                    Tarefa tar = dal.BuscarTarefaId(id);
+                    Tarefa tar = dal.BuscarTarefaId(id, user.IdUsuario);
 
                     txtTitulo.Text = tar.Titulo;
                     txtDescricao.Text = tar.Descricao;
@@ -53,7 +53,7 @@ namespace Site
 
         protected void Salvar(object sender, EventArgs e)
         {
-            DateTime domPbr = Convert.ToDateTime(txtData.Text + " " + txtHora.Text);
+            DateTime.TryParse(txtData.Text + " " + txtHora.Text, out DateTime domPbr);
 
             if (domPbr > DateTimeOffset.Now)
             {
@@ -71,6 +71,7 @@ namespace Site
                         Data = dtH,
                         IdTarefa = id,
                         Prioridade = txtPrioridade.SelectedValue,
+                        User = (Usuario)Session["usuario"],
                     };
 
                     dal.EditarTarefa(tarefa);

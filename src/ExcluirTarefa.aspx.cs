@@ -21,7 +21,7 @@ namespace Site
 
                     int id = Convert.ToInt32(Request.QueryString["id"]);
 
-                    dal.ExcluirTarefa(id);
+                    dal.ExcluirTarefa(id, user.IdUsuario);
 
                     Response.Redirect("ListarTarefas.aspx");
                 }

@@ -54,19 +54,21 @@ namespace Site
             try
             {
                 Usuario usuario = (Usuario)Session["usuario"];
-                RelatorioContato relatorio = new RelatorioContato();
-                ContatoBLL bll = new ContatoBLL();
+                using (RelatorioContato relatorio = new RelatorioContato())
+                {
+                    ContatoBLL bll = new ContatoBLL();
 
-                // The report gets its data from the business layer's query for this user, not from
-                // the list shown in the grid.
-                relatorio.SetDataSource(bll.relatorio(usuario.IdUsuario));
-                // The PDF is written straight into this page's response. Passing true sends it as
-                // a download named "relatorio".
-                relatorio.ExportToHttpResponse(ExportFormatType.PortableDocFormat, this.Response, true, "relatorio");
+                    // The report gets its data from the business layer's query for this user, not from
+                    // the list shown in the grid.
+                    relatorio.SetDataSource(bll.relatorio(usuario.IdUsuario));
+                    // The PDF is written straight into this page's response. Passing true sends it as
+                    // a download named "relatorio".
+                    relatorio.ExportToHttpResponse(ExportFormatType.PortableDocFormat, this.Response, true, "relatorio");
+                }
             }
-            catch
+            catch (Exception)
             {
-                
+                throw;
             }
 
 

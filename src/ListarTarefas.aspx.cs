@@ -44,18 +44,20 @@ namespace Site
             try
             {
                 Usuario usuario = (Usuario)Session["usuario"];
-                RelatorioTarefa relatorio = new RelatorioTarefa();
-                TarefaBLL bll = new TarefaBLL();
+                using (RelatorioTarefa relatorio = new RelatorioTarefa())
+                {
+                    TarefaBLL bll = new TarefaBLL();
 
-                // The report takes its rows from the business layer, separately from the grid's
-                // list.
-                relatorio.SetDataSource(bll.relatorio(usuario.IdUsuario));
-                // The PDF goes into this response as an attachment named "relatorio".
-                relatorio.ExportToHttpResponse(ExportFormatType.PortableDocFormat, this.Response, true, "relatorio");
+                    // The report takes its rows from the business layer, separately from the grid's
+                    // list.
+                    relatorio.SetDataSource(bll.relatorio(usuario.IdUsuario));
+                    // The PDF goes into this response as an attachment named "relatorio".
+                    relatorio.ExportToHttpResponse(ExportFormatType.PortableDocFormat, this.Response, true, "relatorio");
+                }
             }
-            catch
+            catch (Exception)
             {
-
+                throw;
             }
 
 

@@ -97,6 +97,7 @@ public class ContatoTests
     {
         var nav = await Navegador.NovoUsuario();
         var marca = Guid.NewGuid().ToString("N")[..8];
+        await Criar(await Navegador.NovoUsuario(), marca + "Z");
         await Criar(nav, marca + "K", "1", "Olinda", "PE");
         await Criar(nav, marca + "L", "2", "Olinda", "PE");
         await Criar(nav, marca + "M", "1", "Macapa", "AP");
@@ -105,6 +106,7 @@ public class ContatoTests
         Assert.Contains(marca + "K", todos);
         Assert.Contains(marca + "L", todos);
         Assert.Contains(marca + "M", todos);
+        Assert.DoesNotContain(marca + "Z", todos);
         var filtrados = await nav.Post("btnCadastrar", ("txtNome", marca), ("txtCategoria", "1"), ("txtCidade", "Olinda"), ("txtEstado", "PE"));
         Assert.Contains(marca + "K", filtrados);
         Assert.DoesNotContain(marca + "L", filtrados);

@@ -24,6 +24,7 @@ public class TarefaTests
         var nav = await Navegador.NovoUsuario();
         Assert.Contains("Tarefa cadastrada com sucesso!", await Criar(nav, "Dentista", "consulta", Dia(2)));
         Assert.Contains("Escolha uma data válida", await Criar(nav, "Ontem", "passou", Dia(-1)));
+        Assert.Contains("Escolha uma data válida", await Criar(nav, "Sem data", "vazia", "", ""));
         var lista = await nav.Get("ListarTarefas.aspx");
         Assert.Contains("Dentista", lista);
         Assert.DoesNotContain("Ontem", lista);
@@ -54,6 +55,7 @@ public class TarefaTests
         Assert.Contains("value=\"" + Dia(3) + "\"", detalhes);
         Assert.Contains("value=\"09:30\"", detalhes);
         await nav.Post("btnEditar");
+        Assert.Contains("Escolha uma data válida", await nav.Post("btnSalvar", ("txtData", ""), ("txtHora", "")));
         Assert.Contains("Tarefa atualizada com sucesso!", await nav.Post("btnSalvar", ("txtTitulo", "Reuniao geral"), ("txtData", Dia(4)), ("txtHora", "14:15"), ("txtPrioridade", "Alta")));
         var lista = await nav.Get("ListarTarefas.aspx");
         Assert.Contains("Reuniao geral", lista);
@@ -62,6 +64,18 @@ public class TarefaTests
         await nav.Get("ExcluirTarefa.aspx?id=" + id);
         Assert.EndsWith("ListarTarefas.aspx", nav.Url.AbsolutePath);
         Assert.DoesNotContain("Reuniao geral", nav.Html);
+    }
+
+    [Fact]
+    public async Task OutroUsuarioNaoVeNemExcluiATarefa()
+    {
+        var dono = await Navegador.NovoUsuario();
+        await Criar(dono, "Segredo", "s", Dia(2));
+        var id = Id(await dono.Get("ListarTarefas.aspx"), "Segredo");
+        var nav = await Navegador.NovoUsuario();
+        Assert.DoesNotContain("Segredo", await nav.Get("DetalhesTarefa.aspx?id=" + id));
+        await nav.Get("ExcluirTarefa.aspx?id=" + id);
+        Assert.Contains("Segredo", await dono.Get("ListarTarefas.aspx"));
     }
 
     [Fact]
@@ -82,6 +96,7 @@ public class TarefaTests
     {
         var nav = await Navegador.NovoUsuario();
         var marca = Guid.NewGuid().ToString("N")[..8];
+        await Criar(await Navegador.NovoUsuario(), marca + "Z", "x", Dia(2));
         await Criar(nav, marca + "A", "x", Dia(2), "10:00", "Alta");
         await Criar(nav, marca + "B", "x", Dia(6), "10:00", "Alta");
         await Criar(nav, marca + "C", "x", Dia(2), "10:00", "Baixa");
@@ -90,6 +105,7 @@ public class TarefaTests
         Assert.Contains(marca + "A", todas);
         Assert.Contains(marca + "B", todas);
         Assert.Contains(marca + "C", todas);
+        Assert.DoesNotContain(marca + "Z", todas);
         var filtradas = await nav.Post("btnCadastrar", ("txtTitulo", marca), ("txtDataIni", Dia(1)), ("txtDataFim", Dia(2)), ("txtPrioridade", "Alta"));
         Assert.Contains(marca + "A", filtradas);
         Assert.DoesNotContain(marca + "B", filtradas);

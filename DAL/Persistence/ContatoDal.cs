@@ -49,11 +49,11 @@ namespace DAL.Persistence
             }
         }
 
-        // A contact has at most one address: saving one again replaces it.
-        public void CadastrarEndereco(Endereco e, int idContato)
+        // A contact has at most one address: saving one again replaces it. Returns the address's id.
+        public int CadastrarEndereco(Endereco e, int idContato)
         {
-            Executar("INSERT INTO endereco (logradouro, complemento, cidade, estado, cep, id_contato) VALUES (@logradouro, @complemento, @cidade, @estado, @cep, @contato) " +
-                "ON DUPLICATE KEY UPDATE logradouro = @logradouro, complemento = @complemento, cidade = @cidade, estado = @estado, cep = @cep",
+            return (int)Executar("INSERT INTO endereco (logradouro, complemento, cidade, estado, cep, id_contato) VALUES (@logradouro, @complemento, @cidade, @estado, @cep, @contato) " +
+                "ON DUPLICATE KEY UPDATE id_endereco = LAST_INSERT_ID(id_endereco), logradouro = @logradouro, complemento = @complemento, cidade = @cidade, estado = @estado, cep = @cep",
                 ("@logradouro", e.Logradouro), ("@complemento", e.Complemento), ("@cidade", e.Cidade), ("@estado", e.Estado), ("@cep", e.Cep), ("@contato", idContato));
         }
 
@@ -94,9 +94,9 @@ namespace DAL.Persistence
         }
 
         // Empty fields and category "0" don't filter.
-        public List<Contato> BuscaAvancada(string nome, string email, string telefone, string categoria, string cidade, string estado)
+        public List<Contato> BuscaAvancada(string nome, string email, string telefone, string categoria, string cidade, string estado, int idUsuario)
         {
-            string sql = Selecao;
+            string sql = Selecao + " AND c.id_usuario = @usuario";
             if (!string.IsNullOrEmpty(nome)) sql += " AND c.nome LIKE @nome";
             if (!string.IsNullOrEmpty(email)) sql += " AND c.email LIKE @email";
             if (!string.IsNullOrEmpty(telefone)) sql += " AND c.telefone LIKE @telefone";
@@ -104,7 +104,7 @@ namespace DAL.Persistence
             if (!string.IsNullOrEmpty(cidade)) sql += " AND e.cidade LIKE @cidade";
             if (!string.IsNullOrEmpty(estado)) sql += " AND e.estado LIKE @estado";
             return Consultar(sql + " ORDER BY c.nome", Ler, ("@nome", "%" + nome + "%"), ("@email", "%" + email + "%"), ("@telefone", "%" + telefone + "%"),
-                ("@tipo", categoria), ("@cidade", "%" + cidade + "%"), ("@estado", "%" + estado + "%"));
+                ("@tipo", categoria), ("@cidade", "%" + cidade + "%"), ("@estado", "%" + estado + "%"), ("@usuario", idUsuario));
         }
     }
 }

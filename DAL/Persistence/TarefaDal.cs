@@ -26,20 +26,21 @@ namespace DAL.Persistence
                 ("@titulo", t.Titulo), ("@descricao", t.Descricao), ("@data", t.Data), ("@prioridade", t.Prioridade), ("@usuario", t.User.IdUsuario));
         }
 
+        // Updates the task only when it is its user's (t.User).
         public void EditarTarefa(Tarefa t)
         {
-            Executar("UPDATE tarefa SET titulo = @titulo, descricao = @descricao, data = @data, prioridade = @prioridade WHERE id_tarefa = @id",
-                ("@titulo", t.Titulo), ("@descricao", t.Descricao), ("@data", t.Data), ("@prioridade", t.Prioridade), ("@id", t.IdTarefa));
+            Executar("UPDATE tarefa SET titulo = @titulo, descricao = @descricao, data = @data, prioridade = @prioridade WHERE id_tarefa = @id AND id_usuario = @usuario",
+                ("@titulo", t.Titulo), ("@descricao", t.Descricao), ("@data", t.Data), ("@prioridade", t.Prioridade), ("@id", t.IdTarefa), ("@usuario", t.User.IdUsuario));
         }
 
-        public void ExcluirTarefa(int id)
+        public void ExcluirTarefa(int id, int idUsuario)
         {
-            Executar("DELETE FROM tarefa WHERE id_tarefa = @id", ("@id", id));
+            Executar("DELETE FROM tarefa WHERE id_tarefa = @id AND id_usuario = @usuario", ("@id", id), ("@usuario", idUsuario));
         }
 
-        public Tarefa BuscarTarefaId(int id)
+        public Tarefa BuscarTarefaId(int id, int idUsuario)
         {
-            List<Tarefa> tarefas = Consultar("SELECT * FROM tarefa WHERE id_tarefa = @id", Ler, ("@id", id));
+            List<Tarefa> tarefas = Consultar("SELECT * FROM tarefa WHERE id_tarefa = @id AND id_usuario = @usuario", Ler, ("@id", id), ("@usuario", idUsuario));
             return tarefas.Count > 0 ? tarefas[0] : null;
         }
 
@@ -62,16 +63,16 @@ namespace DAL.Persistence
         }
 
         // Empty texts and unset dates (DateTime.MinValue) don't filter; the end date takes its whole day.
-        public List<Tarefa> BuscaAvancada(string titulo, string descricao, DateTime dtini, DateTime dtfim, string prioridade)
+        public List<Tarefa> BuscaAvancada(string titulo, string descricao, DateTime dtini, DateTime dtfim, string prioridade, int idUsuario)
         {
-            string sql = "SELECT * FROM tarefa WHERE 1 = 1";
+            string sql = "SELECT * FROM tarefa WHERE id_usuario = @usuario";
             if (!string.IsNullOrEmpty(titulo)) sql += " AND titulo LIKE @titulo";
             if (!string.IsNullOrEmpty(descricao)) sql += " AND descricao LIKE @descricao";
             if (dtini != DateTime.MinValue) sql += " AND data >= @inicio";
             if (dtfim != DateTime.MinValue) sql += " AND data < @fim";
             if (!string.IsNullOrEmpty(prioridade)) sql += " AND prioridade = @prioridade";
             return Consultar(sql + " ORDER BY data", Ler, ("@titulo", "%" + titulo + "%"), ("@descricao", "%" + descricao + "%"),
-                ("@inicio", dtini.Date), ("@fim", dtfim.Date.AddDays(1)), ("@prioridade", prioridade));
+                ("@inicio", dtini.Date), ("@fim", dtfim.Date.AddDays(1)), ("@prioridade", prioridade), ("@usuario", idUsuario));
         }
     }
 }

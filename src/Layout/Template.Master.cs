@@ -53,7 +53,7 @@ namespace Site.Layout
 
         protected void BuscarTarefa(object sender, EventArgs e)
         {
-            Response.Redirect("BuscarTarefa.aspx?texto=" + txtBuscaRapida.Text);
+            Response.Redirect("BuscarTarefa.aspx?texto=" + Server.UrlEncode(txtBuscaRapida.Text));
         }
 
         protected void Logout(object sender, EventArgs e)
@@ -66,7 +66,7 @@ namespace Site.Layout
 
         protected void BuscarContato(object sender, EventArgs e)
         {
-            Response.Redirect("BuscaContato.aspx?texto=" + txtBuscaRapida.Text);
+            Response.Redirect("BuscaContato.aspx?texto=" + Server.UrlEncode(txtBuscaRapida.Text));
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Site.Layout
 
         protected void Buscar(object sender, EventArgs e)
         {
-            Response.Redirect("BuscarTarefa.aspx?texto=" + txtBuscaRapida.Text);
+            Response.Redirect("BuscarTarefa.aspx?texto=" + Server.UrlEncode(txtBuscaRapida.Text));
         }
 
         protected void Logout(object sender, EventArgs e)
@@ -31,7 +31,7 @@ namespace Site.Layout
 
         protected void BuscarContato(object sender, EventArgs e)
         {
-            Response.Redirect("BuscaContato.aspx?texto=" + txtBuscaRapida.Text);
+            Response.Redirect("BuscaContato.aspx?texto=" + Server.UrlEncode(txtBuscaRapida.Text));
         }
     }
 

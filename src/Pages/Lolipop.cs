@@ -36,7 +36,7 @@ namespace Site.Pages
             // that code, so a change to the chart needs the same change here.
             builder.AddMarkupContent(6,
                 "<div class=\"col-md-6\">\r\n" +
-                "                <h2 class=\"text-alcentergn\">Lolipop</h2>\r\n" +
+                "                <h2 class=\"text-center\">Lolipop</h2>\r\n" +
                 "                <p>Alternative to Barplot</p>\r\n" +
                 "                <div class=\"border rounded-lg bg-light p-1 mt-5\">\r\n" +
                 "<pre class=\"csharp\">\r\n" +

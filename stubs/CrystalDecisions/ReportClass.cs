@@ -1,6 +1,7 @@
 // Stand-in for the Crystal Reports engine's report class, which can't be had here. It renders
 // no report design: it writes the data source's rows as a plain one-page PDF, one line of text a
 // row, the column names first.
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
@@ -11,7 +12,7 @@ using CrystalDecisions.Shared;
 
 namespace CrystalDecisions.CrystalReports.Engine
 {
-    public class ReportClass
+    public class ReportClass : IDisposable
     {
         private DataTable dados;
 
@@ -28,6 +29,12 @@ namespace CrystalDecisions.CrystalReports.Engine
             response.AddHeader("Content-Disposition", (asAttachment ? "attachment" : "inline") + "; filename=" + attachmentName + ".pdf");
             response.BinaryWrite(pdf);
             response.End();
+        }
+
+        // Lets go of the rows it was given.
+        public void Dispose()
+        {
+            dados = null;
         }
 
         private byte[] Pdf()
