@@ -22,9 +22,9 @@ namespace Site
         protected void CadTarefa(object sender, EventArgs e)
         {
 
-            DateTime.TryParse(txtData.Text + " " + txtHora.Text, out DateTime domPbr);
+            DateTime.TryParse(txtData.Text + " " + txtHora.Text, out DateTime dataHora);
 
-            if (domPbr > DateTimeOffset.Now)
+            if (dataHora > DateTimeOffset.Now)
             {
                 try
                 {
@@ -35,7 +35,7 @@ namespace Site
                         Titulo = txtTitulo.Text,
                         Descricao = txtDescricao.Text,
                         User = user,
-                        Data = domPbr,
+                        Data = dataHora,
                         Prioridade = txtPrioridade.SelectedValue,
 
                     };

@@ -53,9 +53,9 @@ namespace Site
 
         protected void Salvar(object sender, EventArgs e)
         {
-            DateTime.TryParse(txtData.Text + " " + txtHora.Text, out DateTime domPbr);
+            DateTime.TryParse(txtData.Text + " " + txtHora.Text, out DateTime dataHora);
 
-            if (domPbr > DateTimeOffset.Now)
+            if (dataHora > DateTimeOffset.Now)
             {
                 try
                 {
@@ -63,12 +63,11 @@ namespace Site
 
                     TarefaDal dal = new TarefaDal();
 
-                    DateTime dtH = Convert.ToDateTime(txtData.Text + " " + txtHora.Text);
                     Tarefa tarefa = new Tarefa
                     {
                         Titulo = txtTitulo.Text,
                         Descricao = txtDescricao.Text,
-                        Data = dtH,
+                        Data = dataHora,
                         IdTarefa = id,
                         Prioridade = txtPrioridade.SelectedValue,
                         User = (Usuario)Session["usuario"],
