@@ -16,7 +16,7 @@
     <asp:Label ID="lblMensagem" runat="server" />
     <asp:LinkButton ID="btnCadastrar" runat="server" Text="Buscar" OnClick="Buscar" />
     <asp:LinkButton ID="btnRelatorio" runat="server" Text="Relatório" OnClick="Relatorio" />
-    <asp:GridView ID="gridContatos" runat="server" AutoGenerateColumns="false">
+    <asp:GridView ID="gridListaTarefa" runat="server" AutoGenerateColumns="false">
         <Columns>
             <asp:BoundField DataField="Titulo" HeaderText="Título" />
             <asp:BoundField DataField="Descricao" HeaderText="Descrição" />

@@ -43,14 +43,14 @@ namespace Site
                 
                 string prioridade = txtPrioridade.Text;
 
-                TarefaDal ctDAL = new TarefaDal();
-                List<Tarefa> tarefa = new List<Tarefa>();
+                TarefaDal tdal = new TarefaDal();
+                List<Tarefa> tarefas = new List<Tarefa>();
 
 
-                tarefa = ctDAL.BuscaAvancada(titulo, descricao, dtini, dtfim, prioridade, user.IdUsuario);
+                tarefas = tdal.BuscaAvancada(titulo, descricao, dtini, dtfim, prioridade, user.IdUsuario);
 
-                gridContatos.DataSource = tarefa;
-                gridContatos.DataBind();
+                gridListaTarefa.DataSource = tarefas;
+                gridListaTarefa.DataBind();
 
 
             }

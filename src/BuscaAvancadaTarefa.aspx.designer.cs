@@ -89,8 +89,8 @@ namespace Site {
         protected global::System.Web.UI.WebControls.LinkButton btnCadastrar;
         
         /// <summary>
-        /// gridContatos control.
+        /// gridListaTarefa control.
         /// </summary>
-        protected global::System.Web.UI.WebControls.GridView gridContatos;
+        protected global::System.Web.UI.WebControls.GridView gridListaTarefa;
     }
 }
