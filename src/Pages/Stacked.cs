@@ -36,7 +36,7 @@ namespace Site.Pages
             // separately when the chart changes.
             builder.AddMarkupContent(6,
                 "<div class=\"col-md-6\">\r\n" +
-                "                <h2 class=\"text-alcentergn\">Stacked Barplot</h2>\r\n" +
+                "                <h2 class=\"text-center\">Stacked Barplot</h2>\r\n" +
                 "                <p>Display cummulative values for discrete groupings</p>\r\n" +
                 "                <div class=\"border rounded-lg bg-light p-1 mt-5\">\r\n" +
                 "<pre class=\"csharp\">\r\n" +
